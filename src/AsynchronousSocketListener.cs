@@ -205,14 +205,14 @@ namespace tegami
                 // There  might be more data, so store the data received so far.
                 state.sb.Append(Encoding.ASCII.GetString(state.buffer, 0, bytesRead));
 
-                // rcvBuff grows by the whole buffer length on every read, including any unused
-                // tail past bytesRead. After two reads with buffer size N, it holds 2N bytes.
+                // rcvBuff grows by the bytes read, so it holds every byte received, in the same
+                // positions as the characters of sb.
                 byte[] wkBuff = new byte[state.rcvBuff.Length];
 
                 state.rcvBuff.CopyTo(wkBuff, 0);
-                state.rcvBuff = new byte[wkBuff.Length + state.buffer.Length];
+                state.rcvBuff = new byte[wkBuff.Length + bytesRead];
                 wkBuff.CopyTo(state.rcvBuff, 0);
-                state.buffer.CopyTo(state.rcvBuff, wkBuff.Length);
+                Array.Copy(state.buffer, 0, state.rcvBuff, wkBuff.Length, bytesRead);
 
                 // Check for end-of-file tag. If it is not there, read 
                 // more data.

@@ -154,6 +154,13 @@ namespace tegami
                 }
             }
 
+            // post_code_to_adr, adr_to_code, import, export, import_fsearch return only a body:
+            // a browser refuses a reply without a status line, so the header goes on here.
+            if (!backStr.StartsWith("HTTP/"))
+            {
+                backStr = "HTTP/1.1 200 OK" + "\r\n" + "Content-Length: " + Encoding.UTF8.GetByteCount(backStr) + "\r\n" + "Content-Type: text/html" + "\r\n" + "\r\n" + backStr;
+            }
+
             return backStr;
         }
 

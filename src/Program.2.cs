@@ -396,6 +396,9 @@ namespace tegami
                 Thread asl = new Thread(new ThreadStart(AsynchronousSocketListener.StartListening));
                 asl.Start();
 
+                // pdfフォルダの古いファイルを削除 (バックグラウンドスレッドなので終了時に一緒に終わる)
+                new Thread(new ThreadStart(delPdf)) { IsBackground = true }.Start();
+
                 Application.Run(form1);
 
                 // サーバ側スレッドを終了させる
