@@ -13,6 +13,19 @@ namespace tegami
     /// </summary>
     class HtmlText4
     {
+        // An arrow or +/- button: clk is its onclick call, cls the class of the group that its flag
+        // disables ("" for none).
+        private static string Btn( string indent, string cls, string clk, string img )
+        {
+            return indent + "div_str += '<button " + ( cls == "" ? "" : "class=\"" + cls + "\" " ) + "style=\"padding:0; border:none; background:transparent;\" onclick=\"" + clk + "\"><img src=\"./img/" + img + "\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+        }
+
+        // A value box that only its buttons change.
+        private static string Txt( string indent, string label, string id, string unit )
+        {
+            return indent + "div_str += '" + label + "<input class=\"disable\" type=\"text\" id=\"" + id + "\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">" + unit + "';\r\n";
+        }
+
         /// <summary>
         /// Returns JavaScript source only, each line ending in CRLF, to be pasted inside the
         /// page's script element. Repeated blocks (company/belong/position, the five names,
@@ -163,19 +176,19 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"radio\" id=\"from_adr_company\" name=\"from_adr_home_or_company\" onchange=\"from_chg( \\'from_adr_home_or_company\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_adr_company\">会社</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += "                          div_str += '位置 X <input class=\"disable\" type=\"text\" id=\"from_adr_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "位置 X ", "from_adr_x_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += 'Y <input class=\"disable\" type=\"text\" id=\"from_adr_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "Y ", "from_adr_y_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += "                          div_str += '文字間隔 <input class=\"disable\" type=\"text\" id=\"from_adr_char_space_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "文字間隔 ", "from_adr_char_space_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                          div_str += 'フォント <select id=\"from_adr_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_adr_font_sel\\' );\">';\r\n";
             html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -183,10 +196,10 @@ namespace tegami
             html_text += "                          div_str += '&emsp;';\r\n";
             html_text += "                          div_str += '<input type=\"text\" id=\"from_adr_size_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\" onchange=\"from_chg( \\'from_adr_size_txt\\' );\">pt';\r\n";
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += "                          div_str += '2行目開始位置 <input class=\"disable\" type=\"text\" id=\"from_adr_margin_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "2行目開始位置 ", "from_adr_margin_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                      div_str += '</div>';\r\n";
             html_text += "                      div_str += '<br><br>';\r\n";
@@ -204,30 +217,30 @@ namespace tegami
                         html_text += "                      div_str += '<label for=\"from_name_" + i + "_chk\">表示する</label>';\r\n";
                         html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
                         html_text += "                          div_str += '氏&emsp;';\r\n";
-                        html_text += "                          div_str += '位置 X <input class=\"disable\" type=\"text\" id=\"from_name_a_" + i + "_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                        html_text += Txt( "                          ", "位置 X ", "from_name_a_" + i + "_x_txt", "mm" );
                         html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += "                          div_str += 'Y <input class=\"disable\" type=\"text\" id=\"from_name_a_" + i + "_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                        html_text += Txt( "                          ", "Y ", "from_name_a_" + i + "_y_txt", "mm" );
                         html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                        html_text += "                          div_str += '文字間隔 <input class=\"disable\" type=\"text\" id=\"from_name_a_" + i + "_char_space_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                        html_text += Txt( "                          ", "文字間隔 ", "from_name_a_" + i + "_char_space_txt", "mm" );
                         html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
                         html_text += "                          div_str += '<br><br><br>';\r\n";
                         html_text += "                          div_str += '名&emsp;';\r\n";
-                        html_text += "                          div_str += '開始位置 <input class=\"disable\" type=\"text\" id=\"from_name_b_" + i + "_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                        html_text += Txt( "                          ", "開始位置 ", "from_name_b_" + i + "_x_txt", "mm" );
                         html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                        html_text += "                          div_str += '文字間隔 <input class=\"disable\" type=\"text\" id=\"from_name_b_" + i + "_char_space_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                        html_text += Txt( "                          ", "文字間隔 ", "from_name_b_" + i + "_char_space_txt", "mm" );
                         html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                        html_text += "                          div_str += '<button class=\"from_name_" + i + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
                         html_text += "                          div_str += 'フォント <select class=\"from_name_" + i + "\" id=\"from_name_" + i + "_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_name_" + i + "_font_sel\\' );\">';\r\n";
                         html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -244,19 +257,19 @@ namespace tegami
                 html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_" + nm + "_chk\" onchange=\"from_chg( \\'from_" + nm + "_chk\\' );\">';\r\n";
                 html_text += "                      div_str += '<label for=\"from_" + nm + "_chk\">表示する</label>';\r\n";
                 html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-                html_text += "                          div_str += '位置 X <input class=\"disable\" type=\"text\" id=\"from_" + nm + "_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                html_text += Txt( "                          ", "位置 X ", "from_" + nm + "_x_txt", "mm" );
                 html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += "                          div_str += 'Y <input class=\"disable\" type=\"text\" id=\"from_" + nm + "_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                html_text += Txt( "                          ", "Y ", "from_" + nm + "_y_txt", "mm" );
                 html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
                 html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                html_text += "                          div_str += '文字間隔 <input class=\"disable\" type=\"text\" id=\"from_" + nm + "_char_space_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+                html_text += Txt( "                          ", "文字間隔 ", "from_" + nm + "_char_space_txt", "mm" );
                 html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                html_text += "                          div_str += '<button class=\"from_" + nm + "\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
                 html_text += "                          div_str += '&emsp;&emsp;';\r\n";
                 html_text += "                          div_str += 'フォント <select class=\"from_" + nm + "\" id=\"from_" + nm + "_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_" + nm + "_font_sel\\' );\">';\r\n";
                 html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -279,7 +292,7 @@ namespace tegami
             for (int c = 0; c < code_ary.Length; c++)
             {
                 string cd = code_ary[c];
-                string cls_str = (c == 0) ? "" : "class=\"from_code_rect\" ";
+                string cls_str = (c == 0) ? "" : "from_code_rect";
                 if (c == 0)
                 {
                     html_text += "                      div_str += '<span style=\"color:royalblue;\">郵便番号</span>';\r\n";
@@ -318,20 +331,20 @@ namespace tegami
                 {
                     string sp = (i == 0) ? "&ensp;" : "&emsp;";
                     html_text += "                                  div_str += '<td>" + sp + "';\r\n";
-                    html_text += "                                      div_str += '<input class=\"disable\" type=\"text\" id=\"from_" + cd + "_pos_" + i + "_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">';\r\n";
+                    html_text += Txt( "                                      ", "", "from_" + cd + "_pos_" + i + "_x_txt", "" );
                     html_text += "                                      div_str += '<br>" + sp + "';\r\n";
-                    html_text += "                                      div_str += '<button " + cls_str + "style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + cd + "_pos_" + i + "_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                    html_text += "                                      div_str += '<button " + cls_str + "style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + cd + "_pos_" + i + "_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                    html_text += Btn( "                                      ", cls_str, "from_x_y_btn_clk(\\'from_" + cd + "_pos_" + i + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+                    html_text += Btn( "                                      ", cls_str, "from_x_y_btn_clk(\\'from_" + cd + "_pos_" + i + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
                     html_text += "                                  div_str += '</td>';\r\n";
                 }
                 html_text += "                                  div_str += '<td>';\r\n";
                 html_text += "                                      div_str += '&emsp;&emsp;位置 Y<br><br>&emsp;&emsp;(mm)';\r\n";
                 html_text += "                                  div_str += '</td>';\r\n";
                 html_text += "                                  div_str += '<td>&ensp;';\r\n";
-                html_text += "                                      div_str += '<input class=\"disable\" type=\"text\" id=\"from_" + cd + "_pos_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">';\r\n";
+                html_text += Txt( "                                      ", "", "from_" + cd + "_pos_y_txt", "" );
                 html_text += "                                      div_str += '<br>&ensp;';\r\n";
-                html_text += "                                      div_str += '<button " + cls_str + "style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + cd + "_pos_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-                html_text += "                                      div_str += '<button " + cls_str + "style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_" + cd + "_pos_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+                html_text += Btn( "                                      ", cls_str, "from_x_y_btn_clk(\\'from_" + cd + "_pos_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+                html_text += Btn( "                                      ", cls_str, "from_x_y_btn_clk(\\'from_" + cd + "_pos_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
                 html_text += "                                  div_str += '</td>';\r\n";
                 html_text += "                              div_str += '</tr>';\r\n";
                 html_text += "                          div_str += '</table>';\r\n";
@@ -349,25 +362,25 @@ namespace tegami
                 }
             }
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += "                          div_str += '枠の幅 <input class=\"disable\" type=\"text\" id=\"from_code_rect_w_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "枠の幅 ", "from_code_rect_w_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += "                          div_str += '枠の高さ <input class=\"disable\" type=\"text\" id=\"from_code_rect_h_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "枠の高さ ", "from_code_rect_h_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += "                          div_str += '左枠の線の太さ <input class=\"disable\" type=\"text\" id=\"from_code_rect1_border_w_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "左枠の線の太さ ", "from_code_rect1_border_w_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += "                          div_str += '右枠の線の太さ <input class=\"disable\" type=\"text\" id=\"from_code_rect2_border_w_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "右枠の線の太さ ", "from_code_rect2_border_w_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_code_rect\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                          div_str += '枠の色 <input class=\"from_code_rect\" type=\"color\" id=\"from_code_rect_color_txt\" onchange=\"from_chg( \\'from_code_rect_color_txt\\' );\">';\r\n";
             html_text += "                      div_str += '</div>';\r\n";
@@ -378,24 +391,24 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_pict_chk\" onchange=\"from_chg( \\'from_pict_chk\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_pict_chk\">表示する</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += "                          div_str += '位置 X <input class=\"disable\" type=\"text\" id=\"from_pict_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "位置 X ", "from_pict_x_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += 'Y <input class=\"disable\" type=\"text\" id=\"from_pict_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "Y ", "from_pict_y_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
+            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += "                          div_str += '倍率 <input class=\"disable\" type=\"text\" id=\"from_pict_zoom_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">%';\r\n";
+            html_text += Txt( "                          ", "倍率 ", "from_pict_zoom_txt", "%" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_pict_zoom_btn_clk(\\'M\\', arguments[0]);\"><img src=\"./img/minus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_pict_zoom_btn_clk(\\'P\\', arguments[0]);\"><img src=\"./img/plus2.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_pict", "from_pict_zoom_btn_clk(\\'M\\', arguments[0]);", "minus2.png" );
+            html_text += Btn( "                          ", "from_pict", "from_pict_zoom_btn_clk(\\'P\\', arguments[0]);", "plus2.png" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += "                          div_str += '回転 <input class=\"disable\" type=\"text\" id=\"from_pict_rotate_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">度';\r\n";
+            html_text += Txt( "                          ", "回転 ", "from_pict_rotate_txt", "度" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_pict_rotate_btn_clk(\\'L\\', arguments[0]);\"><img src=\"./img/img_rot_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_pict\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_pict_rotate_btn_clk(\\'R\\', arguments[0]);\"><img src=\"./img/img_rot_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_pict", "from_pict_rotate_btn_clk(\\'L\\', arguments[0]);", "img_rot_l.png" );
+            html_text += Btn( "                          ", "from_pict", "from_pict_rotate_btn_clk(\\'R\\', arguments[0]);", "img_rot_r.png" );
             html_text += "                      div_str += '</div>';\r\n";
             html_text += "                      div_str += '<br><br>';\r\n";
             // QR code
@@ -404,14 +417,14 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_qrcode_chk\" onchange=\"from_chg( \\'from_qrcode_chk\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_qrcode_chk\">表示する</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += "                          div_str += '位置 X <input class=\"disable\" type=\"text\" id=\"from_qrcode_x_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "位置 X ", "from_qrcode_x_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += 'Y <input class=\"disable\" type=\"text\" id=\"from_qrcode_y_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">mm';\r\n";
+            html_text += Txt( "                          ", "Y ", "from_qrcode_y_txt", "mm" );
             html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += "                          div_str += '<button class=\"from_qrcode\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'L\\', arguments[0]);\"><img src=\"./img/arrow_l.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_qrcode\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'R\\', arguments[0]);\"><img src=\"./img/arrow_r.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_qrcode\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'D\\', arguments[0]);\"><img src=\"./img/arrow_d.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
-            html_text += "                          div_str += '<button class=\"from_qrcode\" style=\"padding:0; border:none; background:transparent;\" onclick=\"from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'U\\', arguments[0]);\"><img src=\"./img/arrow_u.png\" style=\"display:block; vertical-align:middle;\" /></button> ';\r\n";
+            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
+            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
+            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
+            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
             html_text += "                      div_str += '</div>';\r\n";
             html_text += "                      div_str += '<br><br><br>';\r\n";
             html_text += "                  div_str += '</div>';\r\n";

@@ -16,8 +16,6 @@ namespace tegami.Tests
         static readonly object gate = new object();
         static string dir;
 
-        public static string Dir { get { Init(); return dir; } }
-
         public static void Init()
         {
             lock (gate)
