@@ -2827,13 +2827,19 @@ namespace tegami
                     }
                 }
 
+                // 京都府 holds 都 before its own suffix 府, so it is taken whole.
+                if (tgt.StartsWith("京都府"))
+                {
+                    th = 2;
+                }
+
                 // Without any suffix character, the prefecture cannot be split off.
                 if (th < 0)
                 {
                     return "<br><br>&emsp;&emsp;<span style=\"color:royalblue\">都道府県から入力してください。</span>";
                 }
 
-                // The prefecture is everything up to and including the first suffix character.
+                // The prefecture is everything up to and including that suffix character.
                 // Example: in "東京都港区…" the first match is at index 2, so the prefecture is "東京都"
                 // and the rest starts at index 3.
                 string todofuken = tgt.Substring(0, (th + 1));

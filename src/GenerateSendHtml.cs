@@ -1592,7 +1592,7 @@ namespace tegami
             {
                 if (d.IsReady)
                 {
-                    if (d.Name.ToLower().Substring(0, 2) == currentDir.ToLower().Substring(0, 2))
+                    if (String.Compare(d.Name, 0, currentDir, 0, 2, true) == 0)
                     {
                         driveSelStr = driveSelStr + "<option value=\"" + d.Name + "\" selected>" + d.Name + "</option>";
                     }

@@ -257,7 +257,7 @@ namespace tegami
 "          if(_cur_edit_id != 0) {\r\n" +
 "              var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" +
 "              id = document.getElementById( tbl_tr_id );\r\n" +
-"              id.style.backgroundColor = 'transparent';\r\n" +
+"              if(id != null) id.style.backgroundColor = 'transparent';\r\n" +
 "          }\r\n" +
 "          _cur_edit_id = 0;\r\n" +
 "      } // -- dest_reg_btn_clk\r\n" +
@@ -638,7 +638,7 @@ namespace tegami
 "          if(_cur_edit_id != 0) {\r\n" +
 "              var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" +
 "              id = document.getElementById( tbl_tr_id );\r\n" +
-"              id.style.backgroundColor = 'transparent';\r\n" +
+"              if(id != null) id.style.backgroundColor = 'transparent';\r\n" +
 "          }\r\n" +
 "          _cur_edit_id = 0;\r\n" +
 "      } // -- dest_reg_clear_btn_clk\r\n" +
@@ -694,7 +694,7 @@ namespace tegami
 "                      if(_cur_edit_id != 0) {\r\n" +
 "                          var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" +
 "                          id = document.getElementById( tbl_tr_id );\r\n" +
-"                          id.style.backgroundColor = 'lemonchiffon';\r\n" +
+"                          if(id != null) id.style.backgroundColor = 'lemonchiffon';\r\n" +
 "                          if(document.getElementById( 'dest_reg_update_send_btn1' ) != null) {\r\n" +
 "                              var dest_reg_update_send_btn1 = document.getElementById( 'dest_reg_update_send_btn1' );\r\n" +
 "                              var dest_reg_update_send_btn2 = document.getElementById( 'dest_reg_update_send_btn2' );\r\n" +
@@ -852,7 +852,7 @@ namespace tegami
 "                              if(_cur_edit_id != 0) {\r\n" +
 "                                  var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" +
 "                                  id = document.getElementById( tbl_tr_id );\r\n" +
-"                                  id.style.backgroundColor = 'transparent';\r\n" +
+"                                  if(id != null) id.style.backgroundColor = 'transparent';\r\n" +
 "                              }\r\n" +
 "                              _cur_edit_id = edit_id;\r\n" +
 "                              var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" +

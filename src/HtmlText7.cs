@@ -41,7 +41,7 @@ namespace tegami
 			// images, writes the form into reg_set_div and only then calls from_reg_set, because
 			// from_reg_read looks the inputs up by id and would find none before the HTML exists.
 			// Otherwise it empties reg_set_div. Either way, a nonzero _cur_edit_id has the
-			// background of its row tbl_tr_<id> cleared and is reset to 0. Handler arguments pass
+			// background of its row tbl_tr_<id> cleared, if listed, and is reset to 0. Handler arguments pass
 			// through two layers of quoting: C# \\' becomes \' in the script literal and a plain '
 			// in the HTML attribute, giving from_reg_chg( 'from_name1_0_txt' ).
 			string html_text = "";
@@ -259,7 +259,7 @@ namespace tegami
 +"          if(_cur_edit_id != 0) {\r\n" // --
 +"              var tbl_tr_id ='tbl_tr_' + _cur_edit_id\r\n" // --
 +"              id = document.getElementById( tbl_tr_id );\r\n" // --
-+"              id.style.backgroundColor = 'transparent';\r\n" // --
++"              if(id != null) id.style.backgroundColor = 'transparent';\r\n" // --
 +"          }\r\n" // --
 +"          _cur_edit_id = 0;\r\n" // --
 +"      } // -- from_reg_btn_clk\r\n" // --

@@ -104,6 +104,39 @@ namespace tegami.Tests
         }
 
         [Fact]
+        public void An_address_gives_the_postcodes_of_its_prefecture_and_city()
+        {
+            Func<string, string> lookup = adr => TestEnv.Body(server.Get("/adr_to_code.html?adr=" + Uri.EscapeDataString(adr)));
+            Assert.Contains(">6040000<", lookup("京都府京都市中京区"));
+            Assert.Contains(">1000005<", lookup("東京都千代田区丸の内"));
+            Assert.Contains("都道府県から入力してください。", lookup("千代田区"));
+            Assert.Contains("市町村も入力してください。", lookup("京都"));
+        }
+
+        [Fact]
+        public void A_folder_lists_its_sub_folder_and_pictures_and_the_server_goes_on()
+        {
+            string dir = Path.Combine(server.Dir, "pictures");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.Copy(Path.Combine(server.Dir, "img", "open.png"), Path.Combine(dir, "a.png"), true);
+
+            string[] list = TestEnv.Body(server.Get("/get_file_list.html?path=" + Uri.EscapeDataString(dir) + "&no=1")).Split('|');
+            Assert.Equal(dir, list[2]);
+            Assert.Contains("get_file_list('" + Path.Combine(dir, "sub") + "', 1)", list[3]);
+            Assert.Contains("pict_dsp('./" + dir + "/a.png', 'a.png'", list[3]);
+            Assert.StartsWith("HTTP/1.1 200 OK", server.Get("/index.html"));
+        }
+
+        [Fact]
+        public void A_picture_comes_back_as_a_data_url_of_its_bytes()
+        {
+            string file = Path.Combine(server.Dir, "img", "open.png");
+            string url = TestEnv.Body(server.Get("/image_to_base64.html?path=" + Uri.EscapeDataString("./" + file) + "&no=1")).Split('|')[0];
+            Assert.Matches("^data:image/[^;]+;base64,", url);
+            Assert.Equal(File.ReadAllBytes(file), Convert.FromBase64String(url.Substring(url.IndexOf(',') + 1)));
+        }
+
+        [Fact]
         public void An_uploaded_picture_is_saved_byte_for_byte()
         {
             byte[] data = new byte[600000];   // many reads, some of them short
