@@ -26,6 +26,27 @@ namespace tegami
             return indent + "div_str += '" + label + "<input class=\"disable\" type=\"text\" id=\"" + id + "\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" disabled oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\">" + unit + "';\r\n";
         }
 
+        // 位置 X and Y of <field>_x_txt and <field>_y_txt, with the four arrows that move them.
+        private static string Xy( string cls, string field )
+        {
+            string indent = "                          ";
+            string emsp = indent + "div_str += '&emsp;';\r\n";
+            return Txt( indent, "位置 X ", field + "_x_txt", "mm" ) + emsp + Txt( indent, "Y ", field + "_y_txt", "mm" ) + emsp
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + field + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" )
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + field + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" )
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + field + "_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" )
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + field + "_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+        }
+
+        // A value box in mm with the minus and plus buttons that step it.
+        private static string Step( string cls, string label, string id )
+        {
+            string indent = "                          ";
+            return Txt( indent, label, id, "mm" ) + indent + "div_str += '&emsp;';\r\n"
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + id + "\\', \\'L\\', arguments[0]);", "minus2.png" )
+                + Btn( indent, cls, "from_x_y_btn_clk(\\'" + id + "\\', \\'R\\', arguments[0]);", "plus2.png" );
+        }
+
         /// <summary>
         /// Returns JavaScript source only, each line ending in CRLF, to be pasted inside the
         /// page's script element. Repeated blocks (company/belong/position, the five names,
@@ -176,19 +197,9 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"radio\" id=\"from_adr_company\" name=\"from_adr_home_or_company\" onchange=\"from_chg( \\'from_adr_home_or_company\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_adr_company\">会社</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += Txt( "                          ", "位置 X ", "from_adr_x_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Txt( "                          ", "Y ", "from_adr_y_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+            html_text += Xy( "", "from_adr" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += Txt( "                          ", "文字間隔 ", "from_adr_char_space_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "", "文字間隔 ", "from_adr_char_space_txt" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                          div_str += 'フォント <select id=\"from_adr_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_adr_font_sel\\' );\">';\r\n";
             html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -196,10 +207,7 @@ namespace tegami
             html_text += "                          div_str += '&emsp;';\r\n";
             html_text += "                          div_str += '<input type=\"text\" id=\"from_adr_size_txt\" size=\"3\" maxlength=\"3\" style=\"text-align:center;\" oninput=\"value = value.replace(/[^0-9]+/i,\\'\\');\" onchange=\"from_chg( \\'from_adr_size_txt\\' );\">pt';\r\n";
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += Txt( "                          ", "2行目開始位置 ", "from_adr_margin_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "", "from_x_y_btn_clk(\\'from_adr_margin_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "", "2行目開始位置 ", "from_adr_margin_txt" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                      div_str += '</div>';\r\n";
             html_text += "                      div_str += '<br><br>';\r\n";
@@ -217,30 +225,14 @@ namespace tegami
                         html_text += "                      div_str += '<label for=\"from_name_" + i + "_chk\">表示する</label>';\r\n";
                         html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
                         html_text += "                          div_str += '氏&emsp;';\r\n";
-                        html_text += Txt( "                          ", "位置 X ", "from_name_a_" + i + "_x_txt", "mm" );
-                        html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += Txt( "                          ", "Y ", "from_name_a_" + i + "_y_txt", "mm" );
-                        html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+                        html_text += Xy( "from_name_" + i, "from_name_a_" + i );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                        html_text += Txt( "                          ", "文字間隔 ", "from_name_a_" + i + "_char_space_txt", "mm" );
-                        html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_a_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+                        html_text += Step( "from_name_" + i, "文字間隔 ", "from_name_a_" + i + "_char_space_txt" );
                         html_text += "                          div_str += '<br><br><br>';\r\n";
                         html_text += "                          div_str += '名&emsp;';\r\n";
-                        html_text += Txt( "                          ", "開始位置 ", "from_name_b_" + i + "_x_txt", "mm" );
-                        html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_x_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+                        html_text += Step( "from_name_" + i, "開始位置 ", "from_name_b_" + i + "_x_txt" );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                        html_text += Txt( "                          ", "文字間隔 ", "from_name_b_" + i + "_char_space_txt", "mm" );
-                        html_text += "                          div_str += '&emsp;';\r\n";
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-                        html_text += Btn( "                          ", "from_name_" + i + "", "from_x_y_btn_clk(\\'from_name_b_" + i + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+                        html_text += Step( "from_name_" + i, "文字間隔 ", "from_name_b_" + i + "_char_space_txt" );
                         html_text += "                          div_str += '&emsp;&emsp;';\r\n";
                         html_text += "                          div_str += 'フォント <select class=\"from_name_" + i + "\" id=\"from_name_" + i + "_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_name_" + i + "_font_sel\\' );\">';\r\n";
                         html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -257,19 +249,9 @@ namespace tegami
                 html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_" + nm + "_chk\" onchange=\"from_chg( \\'from_" + nm + "_chk\\' );\">';\r\n";
                 html_text += "                      div_str += '<label for=\"from_" + nm + "_chk\">表示する</label>';\r\n";
                 html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-                html_text += Txt( "                          ", "位置 X ", "from_" + nm + "_x_txt", "mm" );
-                html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += Txt( "                          ", "Y ", "from_" + nm + "_y_txt", "mm" );
-                html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+                html_text += Xy( "from_" + nm, "from_" + nm );
                 html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-                html_text += Txt( "                          ", "文字間隔 ", "from_" + nm + "_char_space_txt", "mm" );
-                html_text += "                          div_str += '&emsp;';\r\n";
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-                html_text += Btn( "                          ", "from_" + nm + "", "from_x_y_btn_clk(\\'from_" + nm + "_char_space_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+                html_text += Step( "from_" + nm, "文字間隔 ", "from_" + nm + "_char_space_txt" );
                 html_text += "                          div_str += '&emsp;&emsp;';\r\n";
                 html_text += "                          div_str += 'フォント <select class=\"from_" + nm + "\" id=\"from_" + nm + "_font_sel\" style=\"width:100px;\" onchange=\"from_chg( \\'from_" + nm + "_font_sel\\' );\">';\r\n";
                 html_text += "                              div_str += '" + Program.FONT_LIST_OPTION_STR + "';\r\n";
@@ -362,25 +344,13 @@ namespace tegami
                 }
             }
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += Txt( "                          ", "枠の幅 ", "from_code_rect_w_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "from_code_rect", "枠の幅 ", "from_code_rect_w_txt" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += Txt( "                          ", "枠の高さ ", "from_code_rect_h_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect_h_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "from_code_rect", "枠の高さ ", "from_code_rect_h_txt" );
             html_text += "                          div_str += '<br><br><br>';\r\n";
-            html_text += Txt( "                          ", "左枠の線の太さ ", "from_code_rect1_border_w_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect1_border_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "from_code_rect", "左枠の線の太さ ", "from_code_rect1_border_w_txt" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
-            html_text += Txt( "                          ", "右枠の線の太さ ", "from_code_rect2_border_w_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'L\\', arguments[0]);", "minus2.png" );
-            html_text += Btn( "                          ", "from_code_rect", "from_x_y_btn_clk(\\'from_code_rect2_border_w_txt\\', \\'R\\', arguments[0]);", "plus2.png" );
+            html_text += Step( "from_code_rect", "右枠の線の太さ ", "from_code_rect2_border_w_txt" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += "                          div_str += '枠の色 <input class=\"from_code_rect\" type=\"color\" id=\"from_code_rect_color_txt\" onchange=\"from_chg( \\'from_code_rect_color_txt\\' );\">';\r\n";
             html_text += "                      div_str += '</div>';\r\n";
@@ -391,14 +361,7 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_pict_chk\" onchange=\"from_chg( \\'from_pict_chk\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_pict_chk\">表示する</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += Txt( "                          ", "位置 X ", "from_pict_x_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Txt( "                          ", "Y ", "from_pict_y_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
-            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
-            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
-            html_text += Btn( "                          ", "from_pict", "from_x_y_btn_clk(\\'from_pict_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+            html_text += Xy( "from_pict", "from_pict" );
             html_text += "                          div_str += '&emsp;&emsp;';\r\n";
             html_text += Txt( "                          ", "倍率 ", "from_pict_zoom_txt", "%" );
             html_text += "                          div_str += '&emsp;';\r\n";
@@ -417,14 +380,7 @@ namespace tegami
             html_text += "                      div_str += '<input type=\"checkbox\" id=\"from_qrcode_chk\" onchange=\"from_chg( \\'from_qrcode_chk\\' );\">';\r\n";
             html_text += "                      div_str += '<label for=\"from_qrcode_chk\">表示する</label>';\r\n";
             html_text += "                      div_str += '<div style=\"margin-top:5px; padding:10px; border:thin inset silver; border-radius:5px;\">';\r\n";
-            html_text += Txt( "                          ", "位置 X ", "from_qrcode_x_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Txt( "                          ", "Y ", "from_qrcode_y_txt", "mm" );
-            html_text += "                          div_str += '&emsp;';\r\n";
-            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'L\\', arguments[0]);", "arrow_l.png" );
-            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_x_txt\\', \\'R\\', arguments[0]);", "arrow_r.png" );
-            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'D\\', arguments[0]);", "arrow_d.png" );
-            html_text += Btn( "                          ", "from_qrcode", "from_x_y_btn_clk(\\'from_qrcode_y_txt\\', \\'U\\', arguments[0]);", "arrow_u.png" );
+            html_text += Xy( "from_qrcode", "from_qrcode" );
             html_text += "                      div_str += '</div>';\r\n";
             html_text += "                      div_str += '<br><br><br>';\r\n";
             html_text += "                  div_str += '</div>';\r\n";
