@@ -30,8 +30,7 @@ namespace tegami
     }
 
         /// <summary>
-        /// Returns true when no active TCP connection uses this local port. Only connections are
-        /// checked, not sockets that are only listening.
+        /// Returns true when no active TCP connection and no listening socket uses this local port.
         /// </summary>
         public static bool SearchListenPort(int port)
         {
@@ -43,6 +42,14 @@ namespace tegami
             foreach (TcpConnectionInformation tcpInfo in tcpConnections)
             {
                 if (tcpInfo.LocalEndPoint.Port == port)
+                {
+                    ret = false;
+                    break;
+                }
+            }
+            foreach (IPEndPoint listenEP in ipgProperties.GetActiveTcpListeners())
+            {
+                if (listenEP.Port == port)
                 {
                     ret = false;
                     break;
@@ -123,7 +130,14 @@ namespace tegami
         form1.Invoke(form1.deleg_port_wt, new Object[] { ipadr + ":" + port.ToString() });
 
         // 接続受付待機
-        IPAddress ipAddress = IPAddress.Parse(ipadr);
+        // An address that is not an IP address (a host name) is shown as an error, like a failed
+        // bind.
+        IPAddress ipAddress;
+        if (!IPAddress.TryParse(ipadr, out ipAddress))
+        {
+            form1.Invoke(form1.deleg_port_wt, new Object[] { "Error!" });
+            return;
+        }
         localEP = new IPEndPoint(ipAddress, port);
 
         listener = new Socket(ipAddress.AddressFamily,
@@ -151,6 +165,9 @@ namespace tegami
       }
       catch (Exception)
       {
+            // Bind or Listen failed (the port is taken, or the address is not this machine's):
+            // the address shown above is replaced by the error.
+            form1.Invoke(form1.deleg_port_wt, new Object[] { "Error!" });
       } 
     }
 
@@ -191,7 +208,7 @@ namespace tegami
             int bytesRead = 0;
             try
             {
-                // A failed receive leaves bytesRead at 0, so the connection is left without a
+                // A failed receive leaves bytesRead at 0, so the connection is closed without a
                 // reply.
                 bytesRead = handler.EndReceive(ar);
             }
@@ -199,7 +216,8 @@ namespace tegami
             {
             }
 
-        // Zero bytes means the peer closed or the receive failed; nothing is sent.
+        // Zero bytes means the peer closed or the receive failed; nothing is sent, and the socket
+        // is closed at the end.
         if (bytesRead > 0)
         {
                 // There  might be more data, so store the data received so far.
@@ -286,10 +304,10 @@ namespace tegami
                     {
                         byte[] writeBuff = Encoding.ASCII.GetBytes(httplog);
 
-                        FileStream fs = new FileStream(httpLogFile, FileMode.Append, FileAccess.Write);
-
-                        fs.Write(writeBuff, 0, writeBuff.Length);
-                        fs.Dispose();
+                        using (FileStream fs = new FileStream(httpLogFile, FileMode.Append, FileAccess.Write))
+                        {
+                            fs.Write(writeBuff, 0, writeBuff.Length);
+                        }
                     }
                     catch (IOException)
                     {
@@ -298,7 +316,7 @@ namespace tegami
 
                 // Groups: 2 = path, 3 = extension, 4 = the separator after it, 5 = the rest up to
                 // "http".
-                Regex reg = new Regex("^(GET|POST)\\s+/([\\w/%-]+[\\s]*[\\w/%-]+).(\\w+)([?#\\s])(.*)http", RegexOptions.IgnoreCase);
+                Regex reg = new Regex("^(GET|POST)\\s+/([\\w/%-]+[\\s]*[\\w/%-]+)\\.(\\w+)([?#\\s])(.*)http", RegexOptions.IgnoreCase);
                 Match match = reg.Match(content);
 
                 // Root and index.html are matched before the regex, and only at the very start of
@@ -333,9 +351,21 @@ namespace tegami
             }
             else
             {
-                // An unrecognised request gets no reply; more data is awaited on the same state.
-                handler.BeginReceive(state.buffer, 0, 10 * 1024 , 0, new AsyncCallback(ReadCallback), state);
+                // The request is complete but unrecognised: the connection is closed with no
+                // reply.
+                try
+                {
+                    handler.Shutdown(SocketShutdown.Both);
+                    handler.Close();
+                }
+                catch (Exception)
+                {
+                }
             }
+        }
+        else
+        {
+            handler.Close();
         }
     }
 
@@ -377,11 +407,11 @@ namespace tegami
             {
                 byte[] writeBuff = Encoding.ASCII.GetBytes("\r\n[Send:]\r\n");
 
-                FileStream fs = new FileStream(httpLogFile, FileMode.Append, FileAccess.Write);
-
-                fs.Write(writeBuff, 0, writeBuff.Length);
-                fs.Write(byteData, 0, byteData.Length);
-                fs.Dispose();
+                using (FileStream fs = new FileStream(httpLogFile, FileMode.Append, FileAccess.Write))
+                {
+                    fs.Write(writeBuff, 0, writeBuff.Length);
+                    fs.Write(byteData, 0, byteData.Length);
+                }
             }
             catch (IOException)
             {

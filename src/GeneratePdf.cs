@@ -430,8 +430,12 @@ namespace tegami
                     {
                         document.Save(temp_pdf_file_mame);
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                     {
+                        // ./pdf/ may take no file at all, so the failure goes to the server
+                        // window's message box.
+                        Form1 form1 = AsynchronousSocketListener.form1;
+                        form1?.BeginInvoke(new Action<string>(form1.textBox1_write), "PDFを保存できませんでした。" + ex.Message + "\r\n");
                     }
                 }
                 else
@@ -1101,6 +1105,7 @@ namespace tegami
                         // Each QR module is 1 pixel, and the bitmap size in pixels is used
                         // directly as the size in points when drawing. The embedded picture takes
                         // up temp_emb_size percent of the code.
+                        using (bmp)
                         using (Bitmap bitmap = _qr.GetGraphic(1, color_temp1, color_temp2, bmp, temp_emb_size, 1, temp_bflame))
                         {
                             try
@@ -1292,9 +1297,9 @@ namespace tegami
                     ret_ary[0] = ini_x;
                     // The top of the box is the baseline minus the height of the row's first
                     // character, because DrawString places text on its baseline at the given y. An
-                    // empty row between newlines makes Substring throw, which the outer catch
-                    // swallows.
-                    ret_ary[1] = ini_y - xGraphics.MeasureString(draw_str_1.Substring(0, 1), font).Height;
+                    // empty row between newlines has no first character and draws nothing.
+                    if (draw_str_1.Length > 0)
+                        ret_ary[1] = ini_y - xGraphics.MeasureString(draw_str_1.Substring(0, 1), font).Height;
                     for (int char1 = 0; char1 < draw_str_1.Length; char1++)
                     {
                         if (verti_hori == 0)

@@ -1301,17 +1301,23 @@ namespace tegami
             int fileSize = 0;
 
             pathFn = System.Net.WebUtility.UrlDecode(pathFn);
-            if (pathFn.Substring(1, 5) == "__drv")
+            bool sendable;
+            if (pathFn.Length > 5 && pathFn.Substring(1, 5) == "__drv")
             {
                 string mStr = pathFn.Substring(0, 1);
                 pathFn = pathFn.Remove(0, 6);
                 pathFn = mStr + ":" + pathFn;
+                // A drive path comes from the picture lists, so only pictures are sent from it.
+                sendable = Regex.IsMatch(ext, "^(png|jpg|jpeg|gif|bmp)$", RegexOptions.IgnoreCase);
             }
             else
             {
                 pathFn = "./" + pathFn;
+                // Any other path stays inside the current folder: one with a ".." segment is not
+                // sent.
+                sendable = Array.IndexOf(pathFn.Split('/', '\\'), "..") < 0;
             }
-            if (File.Exists(pathFn + "." + ext))
+            if (sendable && File.Exists(pathFn + "." + ext))
             {
                 try
                 {
@@ -1427,7 +1433,7 @@ namespace tegami
 
                         reader.Dispose();
 
-                        retImgb64Str = "data:image/" + retExtStr + ";base64," + Convert.ToBase64String(data);
+                        retImgb64Str = "data:image/" + retExtStr.Substring(1) + ";base64," + Convert.ToBase64String(data);
 
                         if(param_pict_inx_val == "1")
                         {
@@ -1509,7 +1515,7 @@ namespace tegami
             foreach (string dir in directories)
             {
                 string dirNameStr = System.IO.Path.GetFileName(dir);
-                string dirFullStr = dir.Replace("\\", "\\\\");
+                string dirFullStr = dir.Replace("\\", "\\\\").Replace("'", "\\'");
                 if (short.Parse(pict_kubun_val) == 100)
                 {
                     headerStr = headerStr + "<a href=\"javascript:from_get_file_list('" + dirFullStr + "')\">" + dirNameStr + "</a>" + "<br>";
@@ -1539,14 +1545,22 @@ namespace tegami
                     string filenameonly = System.IO.Path.GetFileName(file);
                     int px = 100;
 
-                    using (Image img = Image.FromFile(file))
+                    try
                     {
-                        px = img.Width;
-                        if (px > 250)
-                            px = 250;
+                        using (Image img = Image.FromFile(file))
+                        {
+                            px = img.Width;
+                            if (px > 250)
+                                px = 250;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // A picture that cannot be read is not listed.
+                        continue;
                     }
 
-                    string curdirStr = currentDir.Replace("\\", "/");
+                    string curdirStr = currentDir.Replace("\\", "/").Replace("'", "\\'");
                     curdirStr = curdirStr.Replace(":", "__drv");
                     if (short.Parse(pict_kubun_val) == 100)
                     {
@@ -2448,7 +2462,7 @@ namespace tegami
                     catch (System.Exception) { }
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception) { return "NG"; }
 
             return "OK";
         }
@@ -2662,7 +2676,7 @@ namespace tegami
             {
                 System.IO.File.WriteAllText(PdfParam._import_export_folder + tmp_arg_fn, headerStr, System.Text.Encoding.UTF8);
             }
-            catch (System.IO.IOException) { }
+            catch (System.Exception) { return "NG"; }
 
             return "OK";
         }

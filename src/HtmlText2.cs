@@ -40,8 +40,8 @@ namespace tegami
             // and import_export_div. Import and export share import_export_div, so opening one
             // resets the other's image. import_exe requests import.html?fn= with the chosen file
             // and reloads the page on status 200, leaving the loading image up. export_exe
-            // requests export.html?fn=, clears the loading image on 200, and alerts only when the
-            // reply trims to OK.
+            // requests export.html?fn=, clears the loading image when the reply comes, and alerts
+            // whether the reply was OK or not.
             String str;
 
 		// Quoting runs through three layers: a C# literal holds JavaScript, whose single-quoted
@@ -503,6 +503,11 @@ namespace tegami
 + "              var sel_label = setting_sel.options[inx].text;\r\n"
 + "              var result = window.prompt(\"「\" + sel_label + \"」の設定内容を現在の設定で更新します。\\r\\n更新しますか？\", sel_label);\r\n"
 + "              if(result) {\r\n"
++ "                  result = result.replace(/\\?/g, '？');\r\n"
++ "                  result = result.replace(/\\=/g, '＝');\r\n"
++ "                  result = result.replace(/\\&/g, '＆');\r\n"
++ "                  result = result.replace(/\"/g, '”');\r\n"
++ "                  result = result.replace(/'/g, '’');\r\n"
 + "                  result = result.replace(/,/g, '、');\r\n"
 + "                  var send_val = set_id + ',' + result;\r\n"
 + "                  gen_cal( 'setting_update', send_val, 0 );\r\n"
@@ -780,7 +785,7 @@ namespace tegami
 + "              }\r\n"
 + "          }\r\n"
 + "          gen_cal_req.open( 'GET', 'import.html' + "
-+ "          '?fn=' + import_fsel.value + \r\n"
++ "          '?fn=' + encodeURIComponent( import_fsel.value ) + \r\n"
 + "          '', true );\r\n"
 + "          gen_cal_req.send(null);\r\n"
 + "      } // -- import_exe\r\n"
@@ -835,28 +840,32 @@ namespace tegami
 + "          var gen_cal_req = new XMLHttpRequest();\r\n"
 + "          gen_cal_req.onreadystatechange = function() {\r\n"
 + "              if ( gen_cal_req.readyState == 4 ) {\r\n"
++ "                  main_loading_img.src =  '';\r\n"
 + "                  if ( gen_cal_req.status == 200 ) {\r\n"
-+ "                      main_loading_img.src =  '';\r\n"
 + "                      var respo_str = gen_cal_req.responseText.trim();\r\n"
 + "                      if( respo_str == 'OK' ) {\r\n"
 + "                          window.alert('エクスポートしました。');\r\n"
++ "                      } else {\r\n"
++ "                          window.alert('エクスポートできませんでした。');\r\n"
 + "                      }\r\n"
++ "                  } else {\r\n"
++ "                      window.alert('エクスポートできませんでした。');\r\n"
 + "                  }\r\n"
 + "              } else {\r\n"
 + "              }\r\n"
 + "          }\r\n"
 + "          gen_cal_req.open( 'GET', 'export.html' + "
-+ "          '?fn=' + export_file_name_txt.value + \r\n"
++ "          '?fn=' + encodeURIComponent( export_file_name_txt.value ) + \r\n"
 + "          '', true );\r\n"
 + "          gen_cal_req.send(null);\r\n"
 + "      } // -- export_exe\r\n"
 ;
 
 			// The returned script treats setting id 0 as no selection, so read, delete, update and
-			// move do nothing then. setting_add swaps ? = & " ' and comma for full-width forms, as
-			// note_chg does for notes 4 and 5. setting_update swaps only commas, because it joins
-			// id and name with one: id 3 with name A,B is sent as 3,A、B, and a move down sends
-			// 3,dwn. Controls of class disable change only through note_x_y_btn_clk. It hands
+			// move do nothing then. setting_add and setting_update swap ? = & " ' and comma for
+			// full-width forms, as note_chg does for notes 4 and 5; setting_update joins id and
+			// name with a comma: id 3 with name A,B is sent as 3,A、B, and a move down sends 3,dwn.
+			// Controls of class disable change only through note_x_y_btn_clk. It hands
 			// x_y_btn_clk_sub1 the values 0.2, 5, 0 and 300 along with the click event, then
 			// copies the field into its array slot.
 			return (str);

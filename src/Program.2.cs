@@ -123,13 +123,27 @@ namespace tegami
             start.label3_write("DB作成",false);
             start.Refresh();
         
-            // DB creation errors are ignored, and startup continues.
+            // A DB that cannot be created or read stops the start, as a missing folder does.
             try
             {
                 DBProc.Create();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                main_error = true;
+
+                start.label3_write("DBを作成できませんでした。", true);
+                start.label4_write("終了します。");
+                start.Refresh();
+                Thread.Sleep(5000);
+
+                try
+                {
+                    File.AppendAllText(logfolderpath + "tegami.log", "\r\n" + "DBを作成できませんでした。" + ex.Message + "\r\n");
+                }
+                catch (Exception)
+                {
+                }
           }
 
             start.label4_write("もう少しで終わります。");

@@ -13,8 +13,6 @@ namespace tegami
         public Socket workSocket = null;
 
         // 受信バッファのサイズ
-        // The listener also reads 10 * 1024 bytes into buffer for an unrecognised request, so the
-        // buffer must not be smaller than that.
         public const int BufferSize = 10 * 1024;
 
         // 受信バッファ

@@ -30,6 +30,7 @@ namespace tegami.Tests
             TestEnv.Reg("from_reg=" + Uri.EscapeDataString(string.Join("|", from)));
             TestEnv.Reg("dest_list_srch=" + Uri.EscapeDataString(string.Join("|", new string[20]) + "^" + string.Join("|", PdfParam._dsp_item_chk_ary)));
             TestEnv.Gen("_dest_adr_font=ipam&inx=0&gen_flag=false");
+            TestEnv.Gen("_note4=" + Uri.EscapeDataString("迎春\n\n賀正") + "&inx=0&gen_flag=false");   // a note with an empty line
             pdf = TestEnv.NextPdf("_pdf_flag=1&inx=0&gen_flag=true");
             return pdf;
         }
@@ -47,7 +48,7 @@ namespace tegami.Tests
             var words = Regex.Matches(bbox, "<word xMin=\"([-\\d.]+)\" yMin=\"([-\\d.]+)\" xMax=\"([-\\d.]+)\" yMax=\"([-\\d.]+)\">([^<]*)</word>")
                 .Cast<Match>().ToList();
             string text = string.Concat(words.Select(m => m.Groups[5].Value));
-            foreach (char c in "1000001東京都千代田区山田太郎様千代田ハイツ鈴木花子2310000神奈川県横浜市中郵便はがき")
+            foreach (char c in "1000001東京都千代田区山田太郎様千代田ハイツ鈴木花子2310000神奈川県横浜市中郵便はがき迎春賀正")
                 Assert.Contains(c.ToString(), text);
             // The "Sample" mark is drawn at fixed places, partly past the page.
             foreach (var m in words.Where(m => !"Sample".Contains(m.Groups[5].Value)))

@@ -68,7 +68,7 @@ namespace tegami.Tests
             Assert.Equal(Dest(tag, "鈴木", "花子", "") + "|||", TestEnv.Reg("dest_edit_btn_clk=" + id[2]));
 
             var terms = new string[20];
-            terms[0] = tag; terms[3] = "次郎";
+            terms[0] = tag; terms[1] = "  "; terms[3] = "次郎";   // a term of spaces only is no term
             string[] list = TestEnv.Reg("dest_list_srch=" + Uri.EscapeDataString(string.Join("|", terms) + "^" + string.Join("|", PdfParam._dsp_item_chk_ary))).Split('|');
             Assert.Equal(new[] { id[0] }, Regex.Matches(list[0], "tbl_tr_(\\d+)").Cast<Match>().Select(m => m.Groups[1].Value));
             Assert.Equal("1", list[1]);
@@ -94,6 +94,15 @@ namespace tegami.Tests
             Gen("_paper_free_verti", "100");
             Gen("setting_read", idA);
             Assert.Equal(77, PdfParam._paper_free_verti);
+
+            // The page's own setting_update, run in node, sends a new name with & = ' in it whole.
+            string sent = TestEnv.Node(HtmlText2.IndexStr(), "setting_update", "var elems = { setting_sel: { value: '" + idA
+                + "', selectedIndex: 0, options: [{ text: '' }] } }, document = { getElementById: function(id) { return elems[id]; } };\n"
+                + "var window = { prompt: function() { return \"" + a2 + "&A=B'C\"; } };\n"
+                + "function gen_cal(param, val, inx) { console.log(val); }\nsetting_update();");
+            r = Gen("setting_update", sent);
+            Assert.Equal(others.Concat(new[] { "*" + a2 + "＆A＝B’C", b }), Shown(r));
+            r = Gen("setting_update", idA + "," + a2);
 
             // 上へ then 下へ: the moved layout stays selected, and the page sends the id it shows.
             r = Gen("setting_up_dwn", idB + ",up");

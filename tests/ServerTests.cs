@@ -84,7 +84,7 @@ namespace tegami.Tests
         }
 
         [Fact]
-        public void Every_image_the_pages_name_and_the_readme_are_served()
+        public void Every_image_the_pages_name_and_the_readme_are_served_and_no_file_outside_the_folder()
         {
             string pages = server.Get("/index.html") + server.Get("/help.html");
             var images = Regex.Matches(pages, @"\./img/([\w.]+)").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
@@ -94,6 +94,12 @@ namespace tegami.Tests
             string readme = server.Get("/Readme.html");
             Assert.StartsWith("HTTP/1.1 200 OK", readme);
             Assert.Contains("id=\"kounyu\"", readme);
+
+            File.Copy(Path.Combine(server.Dir, "img", "open.png"), Path.Combine(server.Dir, "ab.png"), true);
+            Assert.Contains("Content-Length: " + new FileInfo(Path.Combine(server.Dir, "ab.png")).Length + "\r\n", server.Get("/ab.png"));
+            string outside = Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(server.Dir), outside + ".png"), "outside");
+            Assert.DoesNotContain("outside", server.Get("/%2e%2e/" + outside + ".png"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -88,6 +89,14 @@ namespace tegami.Tests
                 if (pdf != null) { Thread.Sleep(300); return Path.GetFullPath(pdf); }
             }
             throw new TimeoutException("no PDF written");
+        }
+
+        /// <summary>Runs one function of a page script in node after the given stand-ins; returns what it prints.</summary>
+        public static string Node(string page, string function, string script)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, Regex.Match(page, "function " + function + "\\(.*?// -- " + function + "\r\n", RegexOptions.Singleline).Value + script);
+            return Run("node", file).Trim();
         }
 
         public static string Run(string cmd, string args)
