@@ -62,8 +62,7 @@ namespace tegami
     public static void StartListening()
     {
         int port;
-        // Inverted sense: this stays true only when no free port was found.
-        bool usefull = true;
+        bool port_not_found = true;
         IPEndPoint localEP;
         Socket listener;
 
@@ -75,14 +74,14 @@ namespace tegami
             // run.
             if (SearchListenPort(port) == true)
             {
-                usefull = false;         /* 使用可能なポートが見つかった */
+                port_not_found = false;         /* 使用可能なポートが見つかった */
                 break;
             }
         }
 
         // 使用可能なポートがなかったら終了
 
-        if (usefull == true)
+        if (port_not_found == true)
         {
             // Invoke is needed because this runs on the listener thread, not the UI thread.
             form1.Invoke(form1.deleg_port_wt, new Object[] { "Error!" });
@@ -237,10 +236,10 @@ namespace tegami
 
                 content = state.sb.ToString();
 
-                // Despite the name, this is the blank line that ends the HTTP headers.
-                string USER_AGENT = "\r\n\r\n";
+                // The blank line that ends the HTTP headers.
+                string HEADER_END = "\r\n\r\n";
 
-                int finish = content.IndexOf(USER_AGENT);
+                int finish = content.IndexOf(HEADER_END);
 
                 // Headers are not complete yet: keep reading. sb keeps everything received so far.
                 if (finish <= 0)
@@ -250,23 +249,23 @@ namespace tegami
                 }
 
                 // Content-Length is looked up only in the header part, case-insensitively.
-                string pos_job_str = content.Substring(0, finish);                 // 解析するのは要求データのみ
+                string header_str = content.Substring(0, finish);                 // 解析するのは要求データのみ
 
                     string focus_str = "content-length:";
 
-                    if (pos_job_str.ToLower().IndexOf(focus_str) > 0)
+                    if (header_str.ToLower().IndexOf(focus_str) > 0)
                     {
-                        int adrStr  = pos_job_str.ToLower().IndexOf(focus_str) + focus_str.Length;          // 値文字列の開始位置
+                        int wk_start  = header_str.ToLower().IndexOf(focus_str) + focus_str.Length;          // 値文字列の開始位置
                         // The value ends at the next CRLF, or at the end of the headers when it is
                         // the last header.
-                        int wk_end  = pos_job_str.ToLower().IndexOf("\r\n", adrStr);                        // 値文字列の終了位置
+                        int wk_end  = header_str.ToLower().IndexOf("\r\n", wk_start);                        // 値文字列の終了位置
                         if (wk_end < 0)
                         {
-                            wk_end = pos_job_str.Length;
+                            wk_end = header_str.Length;
                         }
                         int cont_ln;                                                                        // コンテンツの長さ
                         // A non-numeric or negative length closes the connection with no response.
-                        if (!Int32.TryParse((pos_job_str.Substring(adrStr, wk_end - adrStr)).Trim(), out cont_ln) || cont_ln < 0)
+                        if (!Int32.TryParse((header_str.Substring(wk_start, wk_end - wk_start)).Trim(), out cont_ln) || cont_ln < 0)
                         {
                             try
                             {
@@ -281,7 +280,7 @@ namespace tegami
 
                         // Example: headers end at index 100, plus the 4-char separator, plus a
                         // 20-byte body = 124 chars needed.
-                        int full_ln = finish + USER_AGENT.Length + cont_ln;                                 // データ総計
+                        int full_ln = finish + HEADER_END.Length + cont_ln;                                 // データ総計
 
                         // ASCII decoding yields one char per byte, so this char count matches the
                         // byte count.
@@ -377,22 +376,22 @@ namespace tegami
     private static void Send(Socket handler, string contData,bool binaryFlag,StateObject state)
     {
         byte[] sndData = Encoding.Unicode.GetBytes(contData);
-        byte[] sndOpcData = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, sndData);
+        byte[] sndUtf8Data = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, sndData);
 
         byte[] byteData = new byte[0];
 
         if (binaryFlag)
         {
-            byteData = new byte[sndOpcData.Length + state.sndBuff.Length];
+            byteData = new byte[sndUtf8Data.Length + state.sndBuff.Length];
 
-            sndOpcData.CopyTo(byteData, 0);
-            state.sndBuff.CopyTo(byteData, sndOpcData.Length);
+            sndUtf8Data.CopyTo(byteData, 0);
+            state.sndBuff.CopyTo(byteData, sndUtf8Data.Length);
         }
         else
         {
-            byteData = new byte[sndOpcData.Length];
+            byteData = new byte[sndUtf8Data.Length];
 
-            sndOpcData.CopyTo(byteData, 0);
+            sndUtf8Data.CopyTo(byteData, 0);
         }
 
         // Begin sending the data to the remote device.
