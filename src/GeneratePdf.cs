@@ -30,7 +30,7 @@ namespace tegami
         /// </summary>
         public static void PdfGen()
         {
-            String temp_pdf_file_mame = "";
+            String temp_pdf_file_name = "";
             DateTimeOffset dt = DateTimeOffset.Now;
             long unix_time = dt.ToUnixTimeMilliseconds();
             String path_pdf_folder = "./pdf/";
@@ -98,7 +98,7 @@ namespace tegami
                     {
                         dt = DateTimeOffset.Now;
                         unix_time = dt.ToUnixTimeMilliseconds();
-                        temp_pdf_file_mame = path_pdf_folder + unix_time.ToString() + ".html";
+                        temp_pdf_file_name = path_pdf_folder + unix_time.ToString() + ".html";
                         try
                         {
                             String strhtml = "<html>";
@@ -113,7 +113,7 @@ namespace tegami
                             // The page text is converted to UTF-8 so it matches the charset
                             // declared in the meta tag.
                             byte[] bytes_utf8 = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, bytes_unicode);
-                            FileStream fsStream = new FileStream(temp_pdf_file_mame, FileMode.Create, FileAccess.Write);
+                            FileStream fsStream = new FileStream(temp_pdf_file_name, FileMode.Create, FileAccess.Write);
                             fsStream.Write(bytes_utf8, 0, bytes_utf8.Length);
                             fsStream.Dispose();
                         }
@@ -216,9 +216,9 @@ namespace tegami
                                     // putting back the letter followed by a colon.
                                     if (pict_full_path.Substring(1, 5) == "__drv")
                                     {
-                                        string dns_ip = pict_full_path.Substring(0, 1);
+                                        string drive_letter = pict_full_path.Substring(0, 1);
                                         pict_full_path = pict_full_path.Remove(0, 6);
-                                        pict_full_path = dns_ip + ":" + pict_full_path;
+                                        pict_full_path = drive_letter + ":" + pict_full_path;
                                     }
                                     if (File.Exists(pict_full_path))
                                     {
@@ -425,10 +425,10 @@ namespace tegami
                 // saying there is no registered destination data is written.
                 if (PdfParam._dest_list_class1.Length != 0)
                 {
-                    temp_pdf_file_mame = path_pdf_folder + unix_time.ToString() + ".pdf";
+                    temp_pdf_file_name = path_pdf_folder + unix_time.ToString() + ".pdf";
                     try
                     {
-                        document.Save(temp_pdf_file_mame);
+                        document.Save(temp_pdf_file_name);
                     }
                     catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                     {
@@ -440,7 +440,7 @@ namespace tegami
                 }
                 else
                 {
-                    temp_pdf_file_mame = path_pdf_folder + unix_time.ToString() + ".html";
+                    temp_pdf_file_name = path_pdf_folder + unix_time.ToString() + ".html";
                     try
                     {
                         String strhtml = "<html>";
@@ -453,7 +453,7 @@ namespace tegami
 
                         byte[] bytes_unicode = Encoding.Unicode.GetBytes(strhtml);
                         byte[] bytes_utf8 = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, bytes_unicode);
-                        FileStream fsStream = new FileStream(temp_pdf_file_mame, FileMode.Create, FileAccess.Write);
+                        FileStream fsStream = new FileStream(temp_pdf_file_name, FileMode.Create, FileAccess.Write);
                         fsStream.Write(bytes_utf8, 0, bytes_utf8.Length);
                         fsStream.Dispose();
                     }
@@ -634,14 +634,14 @@ namespace tegami
                         double ini_x1 = MmToPoint(PdfParam._dest_name_a_x_ary[i2]);
                         double ini_y1 = MmToPoint(PdfParam._dest_name_a_y_ary[i2]);
                         double dest_name__char_space1 = MmToPoint(PdfParam._dest_name_a_char_space_ary[i2]);
-                        double[] IDS_ary = MyDrawString(xGraphics, name0_temp, PdfParam._dest_name_font_ary[i2], PdfParam._dest_name_size_ary[i2], col,
+                        double[] rect_ary = MyDrawString(xGraphics, name0_temp, PdfParam._dest_name_font_ary[i2], PdfParam._dest_name_size_ary[i2], col,
                             ini_x1, ini_y1, PdfParam._adr_verti_hori,
                             dest_name__char_space1, "", 0, true);
                         // Only the first name line's measurements are kept as the fallback.
                         if (i2 == 0)
                         {
-                            dest_name_glx = IDS_ary[2];
-                            dest_name_gly = IDS_ary[3];
+                            dest_name_glx = rect_ary[2];
+                            dest_name_gly = rect_ary[3];
                         }
 
                         // 宛先-敬称描画
@@ -651,12 +651,12 @@ namespace tegami
                         if (PdfParam._adr_verti_hori == 0)
                         {
                             ini_x2 = ini_x1;
-                            if (IDS_ary[3] != 0)
+                            if (rect_ary[3] != 0)
                             {
                                 // In vertical text the honorific is placed below the name, at the
                                 // name's height plus the extra offset. The field named _b_x holds
                                 // this offset in both orientations.
-                                ini_y2 = ini_y1 + IDS_ary[3] + MmToPoint(PdfParam._dest_name_b_x_ary[i2]);
+                                ini_y2 = ini_y1 + rect_ary[3] + MmToPoint(PdfParam._dest_name_b_x_ary[i2]);
                             }
                             else
                             {
@@ -665,9 +665,9 @@ namespace tegami
                         }
                         else
                         {
-                            if (IDS_ary[2] != 0)
+                            if (rect_ary[2] != 0)
                             {
-                                ini_x2 = ini_x1 + IDS_ary[2] + MmToPoint(PdfParam._dest_name_b_x_ary[i2]);
+                                ini_x2 = ini_x1 + rect_ary[2] + MmToPoint(PdfParam._dest_name_b_x_ary[i2]);
                             }
                             else
                             {
@@ -675,7 +675,7 @@ namespace tegami
                             }
                             ini_y2 = ini_y1;
                         }
-                        IDS_ary = MyDrawString(xGraphics, name1_temp, PdfParam._dest_name_font_ary[i2], PdfParam._dest_name_size_ary[i2], col,
+                        rect_ary = MyDrawString(xGraphics, name1_temp, PdfParam._dest_name_font_ary[i2], PdfParam._dest_name_size_ary[i2], col,
                             ini_x2, ini_y2, PdfParam._adr_verti_hori,
                             dest_name__char_space2, "", 0, true);
 
@@ -689,11 +689,11 @@ namespace tegami
                             // The title after the honorific uses the honorific's measured size and
                             // has no fallback. If the honorific is empty, the title starts at the
                             // honorific's position plus its offset.
-                            ini_y3 = ini_y2 + IDS_ary[3] + MmToPoint(PdfParam._dest_name_c_x_ary[i2]);
+                            ini_y3 = ini_y2 + rect_ary[3] + MmToPoint(PdfParam._dest_name_c_x_ary[i2]);
                         }
                         else
                         {
-                            ini_x3 = ini_x2 + IDS_ary[2] + MmToPoint(PdfParam._dest_name_c_x_ary[i2]);
+                            ini_x3 = ini_x2 + rect_ary[2] + MmToPoint(PdfParam._dest_name_c_x_ary[i2]);
                             ini_y3 = ini_y2;
 
                         }
@@ -792,34 +792,34 @@ namespace tegami
             // 会社描画
             if ((PdfParam._from_adr_home_or_company == 1) && (PdfParam._from_company_flag == 1))
             {
-                double dest_company_x = MmToPoint(PdfParam._from_company_x);
-                double dest_company_y = MmToPoint(PdfParam._from_company_y);
-                double dest_company_char_space = MmToPoint(PdfParam._from_company_char_space);
+                double from_company_x = MmToPoint(PdfParam._from_company_x);
+                double from_company_y = MmToPoint(PdfParam._from_company_y);
+                double from_company_char_space = MmToPoint(PdfParam._from_company_char_space);
                 MyDrawString(xGraphics, PdfParam._from_company, PdfParam._from_company_font, PdfParam._from_company_size, col,
-                  dest_company_x, dest_company_y, PdfParam._adr_verti_hori,
-                  dest_company_char_space, "", 0, true);
+                  from_company_x, from_company_y, PdfParam._adr_verti_hori,
+                  from_company_char_space, "", 0, true);
             }
 
             // 肩書き描画
             if ((PdfParam._from_adr_home_or_company == 1) && (PdfParam._from_belong_flag == 1))
             {
-                double dest_belong_x = MmToPoint(PdfParam._from_belong_x);
-                double dest_belong_y = MmToPoint(PdfParam._from_belong_y);
-                double dest_belong_char_space = MmToPoint(PdfParam._from_belong_char_space);
+                double from_belong_x = MmToPoint(PdfParam._from_belong_x);
+                double from_belong_y = MmToPoint(PdfParam._from_belong_y);
+                double from_belong_char_space = MmToPoint(PdfParam._from_belong_char_space);
                 MyDrawString(xGraphics, PdfParam._from_belong, PdfParam._from_belong_font, PdfParam._from_belong_size, col,
-                  dest_belong_x, dest_belong_y, PdfParam._adr_verti_hori,
-                  dest_belong_char_space, "", 0, false);
+                  from_belong_x, from_belong_y, PdfParam._adr_verti_hori,
+                  from_belong_char_space, "", 0, false);
             }
 
             // 役職描画
             if ((PdfParam._from_adr_home_or_company == 1) && (PdfParam._from_position_flag == 1))
             {
-                double dest_position_x = MmToPoint(PdfParam._from_position_x);
-                double dest_position_y = MmToPoint(PdfParam._from_position_y);
-                double dest_position_char_space = MmToPoint(PdfParam._from_position_char_space);
+                double from_position_x = MmToPoint(PdfParam._from_position_x);
+                double from_position_y = MmToPoint(PdfParam._from_position_y);
+                double from_position_char_space = MmToPoint(PdfParam._from_position_char_space);
                 MyDrawString(xGraphics, PdfParam._from_position, PdfParam._from_position_font, PdfParam._from_position_size, col,
-                  dest_position_x, dest_position_y, PdfParam._adr_verti_hori,
-                  dest_position_char_space, "", 0, false);
+                  from_position_x, from_position_y, PdfParam._adr_verti_hori,
+                  from_position_char_space, "", 0, false);
             }
 
             if (PdfParam._from_tel_flag == 1)
@@ -940,24 +940,24 @@ namespace tegami
                     double ini_x1 = MmToPoint(PdfParam._from_name_a_x_ary[i2]);
                     double ini_y1 = MmToPoint(PdfParam._from_name_a_y_ary[i2]);
                     double from_name_char_space1 = MmToPoint(PdfParam._from_name_a_char_space_ary[i2]);
-                    double[] IDS_ary = MyDrawString(xGraphics, name0_temp, PdfParam._from_name_font_ary[i2], PdfParam._from_name_size_ary[i2], col,
+                    double[] rect_ary = MyDrawString(xGraphics, name0_temp, PdfParam._from_name_font_ary[i2], PdfParam._from_name_size_ary[i2], col,
                         ini_x1, ini_y1, PdfParam._adr_verti_hori,
                         from_name_char_space1, "", 0, true);
                     if (i2 == 0)
                     {
-                        from_name_glx = IDS_ary[2];
-                        from_name_gly = IDS_ary[3];
+                        from_name_glx = rect_ary[2];
+                        from_name_gly = rect_ary[3];
                     }
 
                     double ini_x2 = 0;
                     double ini_y2 = 0;
-                    double dest_name__char_space2 = MmToPoint(PdfParam._from_name_b_char_space_ary[i2]);
+                    double from_name_char_space2 = MmToPoint(PdfParam._from_name_b_char_space_ary[i2]);
                     if (PdfParam._adr_verti_hori == 0)
                     {
                         ini_x2 = ini_x1;
-                        if (IDS_ary[3] != 0)
+                        if (rect_ary[3] != 0)
                         {
-                            ini_y2 = ini_y1 + IDS_ary[3] + MmToPoint(PdfParam._from_name_b_x_ary[i2]);
+                            ini_y2 = ini_y1 + rect_ary[3] + MmToPoint(PdfParam._from_name_b_x_ary[i2]);
                         }
                         else
                         {
@@ -966,9 +966,9 @@ namespace tegami
                     }
                     else
                     {
-                        if (IDS_ary[2] != 0)
+                        if (rect_ary[2] != 0)
                         {
-                            ini_x2 = ini_x1 + IDS_ary[2] + MmToPoint(PdfParam._from_name_b_x_ary[i2]);
+                            ini_x2 = ini_x1 + rect_ary[2] + MmToPoint(PdfParam._from_name_b_x_ary[i2]);
                         }
                         else
                         {
@@ -976,9 +976,9 @@ namespace tegami
                         }
                         ini_y2 = ini_y1;
                     }
-                    IDS_ary = MyDrawString(xGraphics, name1_temp, PdfParam._from_name_font_ary[i2], PdfParam._from_name_size_ary[i2], col,
+                    rect_ary = MyDrawString(xGraphics, name1_temp, PdfParam._from_name_font_ary[i2], PdfParam._from_name_size_ary[i2], col,
                         ini_x2, ini_y2, PdfParam._adr_verti_hori,
-                        dest_name__char_space2, "", 0, true);
+                        from_name_char_space2, "", 0, true);
 
                 }
             }
@@ -995,9 +995,9 @@ namespace tegami
                     }
                     if (pict_full_path.Substring(1, 5) == "__drv")
                     {
-                        string dns_ip = pict_full_path.Substring(0, 1);
+                        string drive_letter = pict_full_path.Substring(0, 1);
                         pict_full_path = pict_full_path.Remove(0, 6);
-                        pict_full_path = dns_ip + ":" + pict_full_path;
+                        pict_full_path = drive_letter + ":" + pict_full_path;
                     }
                     if (File.Exists(pict_full_path))
                     {
@@ -1069,16 +1069,15 @@ namespace tegami
                         }
                         if (emb_full_path.Substring(1, 5) == "__drv")
                         {
-                            string dns_ip = emb_full_path.Substring(0, 1);
+                            string drive_letter = emb_full_path.Substring(0, 1);
                             emb_full_path = emb_full_path.Remove(0, 6);
-                            emb_full_path = dns_ip + ":" + emb_full_path;
+                            emb_full_path = drive_letter + ":" + emb_full_path;
                         }
                     }
                     double ini_x = MmToPoint(PdfParam._from_qrcode_x);
                     double ini_y = MmToPoint(PdfParam._from_qrcode_y);
-                    String str_ansi = strTemp2;
                     Encoding utf = Encoding.Unicode;
-                    byte[] bytes = utf.GetBytes(str_ansi);
+                    byte[] bytes = utf.GetBytes(strTemp2);
                     Encoding sjis = Encoding.GetEncoding("shift_jis");
                     // The text is passed through Shift_JIS and back, so any character that
                     // Shift_JIS cannot represent is replaced before it is encoded in the QR code.
@@ -1182,12 +1181,12 @@ namespace tegami
             color = StrToColor(PdfParam._note_color_ary[i], PdfParam._note_alpha_ary[i]);
             if (PdfParam._note2 == 1)
             {
-                double[] IDS_ary = MyDrawString(xGraphics, "親展", PdfParam._note_font_ary[i], PdfParam._note_size_ary[i], color,
+                double[] rect_ary = MyDrawString(xGraphics, "親展", PdfParam._note_font_ary[i], PdfParam._note_size_ary[i], color,
                 x, y, PdfParam._note_verti_hori_ary[i], char_space, "", margin, false);
                 var pen2 = new XPen(color, 1);
                 // The rounded frame uses the measured box, widened by 5 pt and shifted 2.5 pt to
                 // the left so it is centred around the stamp text.
-                xGraphics.DrawRoundedRectangle(pen2, IDS_ary[0] - 2.5, IDS_ary[1], IDS_ary[2]+5, IDS_ary[3]+5, 5, 5);
+                xGraphics.DrawRoundedRectangle(pen2, rect_ary[0] - 2.5, rect_ary[1], rect_ary[2]+5, rect_ary[3]+5, 5, 5);
             }
 
             i = 2;
@@ -1394,9 +1393,9 @@ namespace tegami
                             if (char1 == 0) 
                             {
                                 // The baseline is moved down only once per row, on its first
-                                // character. Because z carries over from the previous row in this
-                                // mode, the shift adds up with row. For example, row 2 lands about
-                                // 3 line heights plus 2 × 1.2 mm... below ini_y, not 2.
+                                // character, by one line height plus 1.2 mm for each earlier row.
+                                // For example, row 2 lands 2 line heights plus 2 × 1.2 mm below
+                                // ini_y.
                                 z = z + draw_str_height * row + MmToPoint(1.2) * row;
                             }
                             ini_y_main = z;
