@@ -22,11 +22,11 @@ namespace tegami
 
             strTmp = HtmlText.IndexStr();
 
-            byte[] foo = Encoding.Unicode.GetBytes(strTmp);
-            byte[] foo2 = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, foo);
+            byte[] utf16String = Encoding.Unicode.GetBytes(strTmp);
+            byte[] utf8String = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, utf16String);
 
             string sendStr = "HTTP/1.1 200 OK" + "\r\n";
-            sendStr += "Content-Length: " + foo2.Length + "\r\n";
+            sendStr += "Content-Length: " + utf8String.Length + "\r\n";
             sendStr += "Content-Type: text/html" + "\r\n";
             sendStr += "\r\n";
             sendStr += strTmp;
@@ -317,10 +317,10 @@ namespace tegami
                 }
             }
 
-            bool send_result_flag = (true);
-            string result = ("pdf");
+            bool pdf_gen_flag = true;
+            string result = "pdf";
             if(gen_flag == "false")
-                send_result_flag = (false);
+                pdf_gen_flag = false;
 
             if (param_str == "setting_read")
             {
@@ -328,9 +328,9 @@ namespace tegami
                 {
                     PdfParam._set_id = Int64.Parse(param_val);
                     DBProc.ConfigRead(PdfParam._set_id);
-                    result = ("setting_read");
+                    result = "setting_read";
                 }
-                catch (System.Exception) { send_result_flag = (false); }
+                catch (System.Exception) { pdf_gen_flag = false; }
             }
             else if(param_str == "setting_delete")
             {
@@ -338,13 +338,13 @@ namespace tegami
                 {
                     PdfParam._set_id = 0;
                     if (DBProc.ConfigDelete(Int64.Parse(param_val)) == 1)
-                        result = ("setting_delete");
+                        result = "setting_delete";
                     else
-                        result = ("");
+                        result = "";
 
-                    send_result_flag = (false);
+                    pdf_gen_flag = false;
                 }
-                catch (System.Exception) { send_result_flag = (false); }
+                catch (System.Exception) { pdf_gen_flag = false; }
             }
             else if (param_str == "setting_add")
             {
@@ -352,15 +352,15 @@ namespace tegami
                 if (param_val != "")
                 {
                     if (DBProc.ConfigAdd(param_val) == 1)
-                        result = ("setting_add");
+                        result = "setting_add";
                     else
-                        result = ("");
+                        result = "";
 
-                    send_result_flag = (false);
+                    pdf_gen_flag = false;
                 }
                 else
                 {
-                    result = ("");
+                    result = "";
                 }
             }
             else if (param_str == "setting_update")
@@ -372,13 +372,13 @@ namespace tegami
                     string option_ = wk_items[1];
 
                     if (DBProc.ConfigUpdate(id_, option_) == 1)
-                        result = ("setting_update");
+                        result = "setting_update";
                     else
-                        result = ("");
+                        result = "";
 
-                    send_result_flag = (false);
+                    pdf_gen_flag = false;
                 }
-                catch (System.Exception) { send_result_flag = (false); }
+                catch (System.Exception) { pdf_gen_flag = false; }
             }
             else if (param_str == "setting_up_dwn")
             {
@@ -389,13 +389,13 @@ namespace tegami
                     string move_var_ = wk_items[1];
 
                     if (DBProc.ConfigListUpDwn(move_id_, move_var_) == 1)
-                        result = ("setting_up_dwn");
+                        result = "setting_up_dwn";
                     else
-                        result = ("");
+                        result = "";
 
-                    send_result_flag = (false);
+                    pdf_gen_flag = false;
                 }
-                catch (System.Exception) { send_result_flag = (false); }
+                catch (System.Exception) { pdf_gen_flag = false; }
             }
 
             else if (param_str == "_pdf_flag") { try { PdfParam._pdf_flag = short.Parse(param_val); } catch (System.Exception) { } }
@@ -655,7 +655,7 @@ namespace tegami
             }
 
             string retStr = "";
-            if (send_result_flag)
+            if (pdf_gen_flag)
             {
                 DBProc.FromRead(0);
 
@@ -768,8 +768,7 @@ namespace tegami
                     if (reg_items[32] == "0")
                         PdfParam._dest_pict3_base64 = "";
 
-                    long ret = DBProc.DestAdd();
-                    register_str = ret.ToString();
+                    register_str = DBProc.DestAdd().ToString();
                 }
                 catch (System.Exception) { }
             }
