@@ -582,9 +582,9 @@ namespace tegami
 
                     if (param_val.Substring(1, 5) == "__drv")
                     {
-                        string mStr = param_val.Substring(0, 1);
+                        string drive_letter = param_val.Substring(0, 1);
                         param_val = param_val.Remove(0, 6);
-                        param_val = mStr + ":" + param_val;
+                        param_val = drive_letter + ":" + param_val;
                     }
                     string path_dir = System.IO.Path.GetDirectoryName(param_val).Replace("\\", "/");
                     path_dir = path_dir.Replace(":", "__drv");
@@ -910,9 +910,9 @@ namespace tegami
 
                         if (ff_pict_path.Substring(1, 5) == "__drv")
                         {
-                            string mStr = ff_pict_path.Substring(0, 1);
+                            string drive_letter = ff_pict_path.Substring(0, 1);
                             ff_pict_path = ff_pict_path.Remove(0, 6);
-                            ff_pict_path = mStr + ":" + ff_pict_path;
+                            ff_pict_path = drive_letter + ":" + ff_pict_path;
                         }
                         PdfParam._from_pict_file_dir = System.IO.Path.GetDirectoryName(ff_pict_path).Replace("\\", "/").Replace(":", "__drv");
                         PdfParam._from_pict_file_name = System.IO.Path.GetFileName(ff_pict_path);
@@ -941,9 +941,9 @@ namespace tegami
 
                         if (qr_pict_path.Substring(1, 5) == "__drv")
                         {
-                            string mStr = qr_pict_path.Substring(0, 1);
+                            string drive_letter = qr_pict_path.Substring(0, 1);
                             qr_pict_path = qr_pict_path.Remove(0, 6);
-                            qr_pict_path = mStr + ":" + qr_pict_path;
+                            qr_pict_path = drive_letter + ":" + qr_pict_path;
                         }
 
                         PdfParam._from_qrcode_emb_file_dir = System.IO.Path.GetDirectoryName(qr_pict_path).Replace("\\", "/").Replace(":", "__drv");
@@ -1303,9 +1303,9 @@ namespace tegami
             bool sendable;
             if (pathFn.Length > 5 && pathFn.Substring(1, 5) == "__drv")
             {
-                string mStr = pathFn.Substring(0, 1);
+                string drive_letter = pathFn.Substring(0, 1);
                 pathFn = pathFn.Remove(0, 6);
-                pathFn = mStr + ":" + pathFn;
+                pathFn = drive_letter + ":" + pathFn;
                 // A drive path comes from the picture lists, so only pictures are sent from it.
                 sendable = Regex.IsMatch(ext, "^(png|jpg|jpeg|gif|bmp)$", RegexOptions.IgnoreCase);
             }
@@ -1397,9 +1397,9 @@ namespace tegami
 
             if (param_pict_inp_val.Length > 5 && param_pict_inp_val.Substring(1, 5) == "__drv")
             {
-                string mStr = param_pict_inp_val.Substring(0, 1);
+                string drive_letter = param_pict_inp_val.Substring(0, 1);
                 param_pict_inp_val = param_pict_inp_val.Remove(0, 6);
-                param_pict_inp_val = mStr + ":" + param_pict_inp_val;
+                param_pict_inp_val = drive_letter + ":" + param_pict_inp_val;
             }
 
             if (File.Exists(param_pict_inp_val))
@@ -1489,9 +1489,9 @@ namespace tegami
             {
                 if(drive_path_str.Length > 5 && drive_path_str.Substring(1, 5) == "__drv")
                 {
-                    string mStr = drive_path_str.Substring(0, 1);
+                    string drive_letter = drive_path_str.Substring(0, 1);
                     drive_path_str = drive_path_str.Remove(0, 6);
-                    drive_path_str = mStr + ":" + drive_path_str;
+                    drive_path_str = drive_letter + ":" + drive_path_str;
                 }
 
                 currentDir = drive_path_str;
