@@ -52,8 +52,8 @@ namespace tegami
             string folder_path = "./db/";
             if (!System.IO.Directory.Exists(folder_path)) System.IO.Directory.CreateDirectory(folder_path);
 
-            // With DB_VER this gives "./db/config_V20.db". Every other method here hardcodes that
-            // same file name, so a change to DB_VER has to be matched in all of them.
+            // With DB_VER this gives "./db/config_V20.db". Every other method here builds the
+            // same file name from DB_VER.
             string db_path = folder_path + "config" + DB_VER + ".db";
 
             // Only the existence of the file is checked. An existing file is assumed to already
@@ -431,7 +431,7 @@ namespace tegami
         public static void GetConfigList()
         {
             // The same file that Create builds from DB_VER.
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
             // Without the file, the previous option string is left as is rather than cleared.
             if (System.IO.File.Exists(db_path))
             {
@@ -480,7 +480,7 @@ namespace tegami
             int ret_st = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -551,12 +551,12 @@ namespace tegami
                             {
                                 // Read from the snapshot taken above, not from the database, so
                                 // earlier updates in this loop do not affect later lookups.
-                                long _old_set_id = (long)_set_id_ary[i];
+                                long _old_set_id = _set_id_ary[i];
                                 // One less than the old id. The slot below is either free or was
                                 // just vacated by the previous iteration.
-                                _new_set_id = (long)_set_id_ary[i] - 1;
+                                _new_set_id = _set_id_ary[i] - 1;
                                 // Ids are longs formatted into the SQL as plain integers.
-                                cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", (long)_new_set_id, (long)_old_set_id);
+                                cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", _new_set_id, _old_set_id);
                                 // There is no transaction. Each update commits on its own, so an
                                 // exception partway leaves the earlier shifts in place.
                                 cmd.ExecuteNonQuery();
@@ -564,9 +564,9 @@ namespace tegami
                             // The moved row takes one less than its predecessor's id, which places
                             // it just before the predecessor. Continuing the example, 30 becomes
                             // 19 and now sorts ahead of 20.
-                            _new_set_id = (long)_set_id_ary[(hit_id_no - 1)] - 1;
+                            _new_set_id = _set_id_ary[(hit_id_no - 1)] - 1;
                             // This is the only update whose row count is returned.
-                            cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", (long)_new_set_id, (long)_set_id);
+                            cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", _new_set_id, _set_id);
                             // 1 when the moved row was found and renumbered.
                             ret_st = cmd.ExecuteNonQuery();
                             // The moved layout stays selected under its new id.
@@ -584,20 +584,20 @@ namespace tegami
                             for (int i = (_set_id_ary.Length - 1); i > (hit_id_no + 1); i--)
                             {
                                 // Taken from the snapshot array, as in the up case.
-                                long _old_set_id = (long)_set_id_ary[i];
+                                long _old_set_id = _set_id_ary[i];
                                 // One more than the old id. The slot above is free or was just
                                 // vacated.
-                                _new_set_id = (long)_set_id_ary[i] + 1;
+                                _new_set_id = _set_id_ary[i] + 1;
                                 // Ids are formatted into the SQL as plain integers.
-                                cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", (long)_new_set_id, (long)_old_set_id);
+                                cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", _new_set_id, _old_set_id);
                                 // Each shift commits on its own.
                                 cmd.ExecuteNonQuery();
                             }
                             // The moved row takes one more than its successor's id, so it sorts
                             // just after it. Continuing the example, 10 becomes 21 and follows 20.
-                            _new_set_id = (long)_set_id_ary[(hit_id_no + 1)] + 1;
+                            _new_set_id = _set_id_ary[(hit_id_no + 1)] + 1;
                             // The final move, whose row count is returned.
-                            cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", (long)_new_set_id, (long)_set_id);
+                            cmd.CommandText = string.Format("UPDATE config SET _set_id = {0} WHERE _set_id = {1}", _new_set_id, _set_id);
                             // 1 when the moved row was renumbered.
                             ret_st = cmd.ExecuteNonQuery();
                             // The selection follows the moved layout.
@@ -626,7 +626,7 @@ namespace tegami
         public static void ConfigRead(long _set_id)
         {
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             // A missing file leaves PdfParam untouched and skips the list refresh.
             if (System.IO.File.Exists(db_path))
@@ -947,7 +947,7 @@ namespace tegami
             int reco_cnt = 0;
 
             // The same file Create builds from DB_VER.
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -1223,7 +1223,7 @@ namespace tegami
             string dat = "";
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -1309,7 +1309,7 @@ namespace tegami
             string dat = "";
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
 
             if (System.IO.File.Exists(db_path))
@@ -1395,7 +1395,7 @@ namespace tegami
             int cnt = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -1433,7 +1433,7 @@ namespace tegami
             int cnt = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -1469,7 +1469,7 @@ namespace tegami
             int cnt = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -1505,7 +1505,7 @@ namespace tegami
             int cnt = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -2042,7 +2042,7 @@ namespace tegami
             int cnt = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
@@ -2178,13 +2178,13 @@ namespace tegami
             long _from_reg_id = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
             if (System.IO.File.Exists(db_path))
             {
                 DateTimeOffset now = DateTimeOffset.Now;
                 // Used as the id only when a new row is inserted.
-                long test_id = now.ToUnixTimeSeconds();
+                long ret_id = now.ToUnixTimeSeconds();
 
                 using (var SQLCon = new System.Data.SQLite.SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = db_path }.ToString()))
                 {
@@ -2256,7 +2256,7 @@ namespace tegami
                             " _from_qrcode_emb_size" +
 
                             " ) VALUES ( " +
-                            string.Format(" {0} ,", test_id) +
+                            string.Format(" {0} ,", ret_id) +
                             " " + AddPrm(cmd, PdfParam.ParamStrJoin(PdfParam._from_name1_ary)) + " , " +
                             " " + AddPrm(cmd, PdfParam.ParamStrJoin(PdfParam._from_name2_ary)) + " , " +
                             " " + AddPrm(cmd, PdfParam.ParamStrJoin(PdfParam._from_name3_ary)) + " , " +
@@ -2306,14 +2306,14 @@ namespace tegami
                             // SQLite allows this because the reader above is already closed.
                             FromUpdate(_from_reg_id);
                             // The caller gets the existing row's id.
-                            test_id = _from_reg_id;
+                            ret_id = _from_reg_id;
                         }
 
                     }
                 }
 
                 // Either the new clock id or the existing row's id.
-                return test_id;
+                return ret_id;
 
             }
 
@@ -2329,7 +2329,7 @@ namespace tegami
             int ret_status = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
 
             if (System.IO.File.Exists(db_path))
@@ -2598,7 +2598,7 @@ namespace tegami
             int ret_status = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
 
             if (System.IO.File.Exists(db_path))
@@ -2664,7 +2664,7 @@ namespace tegami
             int ret_status = 0;
 
             // データベースファイル名：バージョン指定
-            string db_path = "./db/" + "config_V20.db";
+            string db_path = "./db/" + "config" + DB_VER + ".db";
 
 
             if (System.IO.File.Exists(db_path))
@@ -2926,16 +2926,16 @@ namespace tegami
                                 want_return = true;
                                 // The postal code is stored as an integer, so leading zeros are
                                 // lost in the database.
-                                int jis = (int)(Int64)dr["field3"];
+                                int pct_no = (int)(Int64)dr["field3"];
                                 // Zero-padded back to seven digits. Example: 600000 becomes
                                 // "0600000".
-                                string jis_zero = String.Format("{0:D7}", jis);
+                                string pct_zero = String.Format("{0:D7}", pct_no);
                                 string todo = (string)dr["field7"];
                                 string shimei = (string)dr["field8"];
                                 string tiiki = (string)dr["field9"];
                                 str += "<tr>";
                                 // The code is digits only, and the text fields are encoded.
-                                str += "<td style=\"color:orangered;\">" + jis_zero + "</td><td>" + Html(todo) + "</td><td>" + Html(shimei) + "</td><td>" + Html(tiiki) + "</td>\r\n";
+                                str += "<td style=\"color:orangered;\">" + pct_zero + "</td><td>" + Html(todo) + "</td><td>" + Html(shimei) + "</td><td>" + Html(tiiki) + "</td>\r\n";
                                 str += "</tr>";
                             }
 
