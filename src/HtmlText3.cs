@@ -29,7 +29,6 @@ namespace tegami
             // order of the emitted script. The functions read the variables declared first only
             // when they are called, which is after the whole script has run.
             string html_text = "";
-            html_text += "";
             // Each scalar is pasted between single quotes without escaping, so the script variable
             // always holds a string such as '#ff0000'. A value containing a single quote, a
             // backslash or a line break would end the literal early, and the whole script would
